@@ -153,6 +153,7 @@ case Status.New_tounament:
 	 case Status.Helps:
 	 is_btn_press = true;
 	 Help_window.active= true;
+	 StartCoroutine(reset());
 	 break;
 	 
 	 }

@@ -1,0 +1,1 @@
+public enum statuss { Resume, Pause, Mainmenu, Next, Next_half, Replay }
