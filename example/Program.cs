@@ -99,25 +99,30 @@ void Frame(Touch[] touches, params KeyCode[] keys)
     Input.keysDown = new KeyCode[0];
 }
 
+// On the desktop, the mouse enters, clicks and leaves; on Android, a touch begins and ends on it.
+void Click(GameObject button)
+{
+    if (!android)
+    {
+        button.SendMessage("OnMouseEnter");
+        button.SendMessage("OnMouseUp");
+        button.SendMessage("OnMouseExit");
+        return;
+    }
+    Rect inset = button.GetComponent<GUITexture>().pixelInset;
+    var at = new Vector2(inset.x + 1, inset.y + 1);
+    Frame(new[] { new Touch { phase = TouchPhase.Began, position = at } });
+    Frame(new[] { new Touch { phase = TouchPhase.Ended, position = at } });
+}
+
 Send(menu, "Start");
 string line;
 while ((line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ');
     Application.loadedLevelName = null;
-    if (buttons.TryGetValue(line, out var button) && android)
-    {
-        Rect inset = button.GetComponent<GUITexture>().pixelInset;
-        var at = new Vector2(inset.x + 1, inset.y + 1);
-        Frame(new[] { new Touch { phase = TouchPhase.Began, position = at } });
-        Frame(new[] { new Touch { phase = TouchPhase.Ended, position = at } });
-    }
-    else if (button != null)
-    {
-        button.SendMessage("OnMouseEnter");
-        button.SendMessage("OnMouseUp");
-        button.SendMessage("OnMouseExit");
-    }
+    if (buttons.TryGetValue(line, out var button))
+        Click(button);
     else if (line == "Escape")
         Frame(new Touch[0], KeyCode.Escape);
     else if (words.Length == 3 && words[0] == "set" && int.TryParse(words[2], out int value))
