@@ -17,12 +17,11 @@ public class arrow_football : MonoBehaviour
 
     public void Start()
     {
-        bool a = true;
         flag_player_no = PlayerPrefs.GetInt("flag_player_no");
         flag_oplayer_no = PlayerPrefs.GetInt("flag_oplayer_no");
         // Tournament mode pins the opponent to index 20, so PlayerFlags needs at least 21 entries;
         // the opponent texture is left unset then.
-        if (is_tounament == a)
+        if (is_tounament)
             flag_oplayer_no = 20;
         else if (btn == Arrow_.next_oplayer)         
             PlayerFlagObject.texture = PlayerFlags[flag_oplayer_no];
@@ -110,8 +109,7 @@ public class arrow_football : MonoBehaviour
 
     public void ActionUp()
     {
-        Arrow_ condition = btn;
-        switch (condition)
+        switch (btn)
         {
             case Arrow_.next_player:
                 if (flag_player_no < PlayerFlags.Length - 1) next_player();

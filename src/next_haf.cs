@@ -48,7 +48,6 @@ public class next_haf : MonoBehaviour {
 	 /// team flag.
 	 /// </summary>
 	 public void manage_window(){
-	bool q = true;
 	if(PlayerPrefs.GetInt("is_Quickmatch") == 1)
 	{
 	     gameover_window.active = true;
@@ -59,7 +58,7 @@ public class next_haf : MonoBehaviour {
 	      }
 	
 	else{
-	if(is_player_winer == q)
+	if(is_player_winer)
 	  {
 		if(PlayerPrefs.GetInt("tounament_status") <= 2)
 		{
