@@ -128,6 +128,6 @@ public class arrow_football : MonoBehaviour
 
     public bool IsMobile()
     {
-        return Application.platform == RuntimePlatform.Android ? true : false;
+        return Application.platform == RuntimePlatform.Android;
     }
 }
