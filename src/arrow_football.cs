@@ -11,7 +11,6 @@ public class arrow_football : MonoBehaviour
     public GUITexture PlayerFlagObject;
     public Texture2D[] PlayerFlags; // access from inpector 
     public bool is_tounament;
-    private int abc;
     public GUITexture arrow_back;
     public GUITexture arrow_next;
 
